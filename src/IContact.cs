@@ -1,0 +1,4 @@
+public interface IContact {
+	void setBannerVisible(bool isVisible);
+	void showInterstitialAd();
+}
