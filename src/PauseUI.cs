@@ -30,6 +30,7 @@ public class PauseUI : MonoBehaviour
  
         // Invoke counts scaled time, so at timeScale 0 the delayed load would never fire.
         Time.timeScale = 1f;
+        PauseMenu.GameIsPaused = false;
         
         Debug.Log("loading menu...");
         
