@@ -43,7 +43,8 @@ public class AdMobAdsController : MonoBehaviour {
 	private void RequestAdMobAds(){
 		string adID = "YOUR_ADMOB_INTERSTITIAL_UNIT_ID";
 		// Each load builds a new ad object with its own handlers, so the reload after a close or
-		// failure replaces the old one.
+		// failure replaces the old one, which is destroyed first.
+		if (interstitial != null) interstitial.Destroy();
 		interstitial = new InterstitialAd(adID);
 		interstitial.OnAdLoaded += HandleInterstitialLoaded;
 		interstitial.OnAdClosed += HandleInterstitialClosed;

@@ -14,6 +14,7 @@ namespace GoogleMobileAds.Api
 
 		public InterstitialAd(string unitId) { }
 		public bool IsLoaded() => loaded;
+		public void Destroy() { loaded = false; OnAdLoaded = OnAdClosed = OnAdFailedToLoad = null; }
 		public void LoadAd(AdRequest request)
 		{
 			PlayerLoop.later += () => {

@@ -133,7 +133,6 @@ public class GameTests
 		Assert.Equal(2, Run("wait 0.2", true).Count(l => l == "HandleInterstitialFaiedToLoad event received."));
 		Assert.Equal(new[] {
 			"HandleInterstitialLoaded event received.",
-			"HandleInterstitialLoaded event received.",
 			"AdMob interstitial shows",
 			"HandleInterstitialClosed event received.",
 			"HandleInterstitialLoaded event received.",
